@@ -19,6 +19,7 @@ public class JoystickGUI : MonoBehaviour {
         
 		defaultRect2.x = Screen.width-235;
 		defaultRect2.y = 563;
+		guiFond.pixelInset = defaultRect2;
      }
 
 	public virtual void Update () {
