@@ -92,6 +92,7 @@ public class GUI_speed : MonoBehaviour
     public virtual void Start()
     {
         chrono=0;
+        minutes=0;
         Time.timeScale = 1.0f;
         masseHelico=1400;
         nbLitres=23.0f;
@@ -113,9 +114,8 @@ public class GUI_speed : MonoBehaviour
 
     public virtual IEnumerator ChronoMission()
     {	
-		// The pause flag is read only before each tick, so once it turns true the coroutine ends
-		// and the timer stays frozen; nothing shown starts it again.
-		while(!d.enPause)
+		// Runs for the whole mission; the pause stops it, as it sets timeScale to 0.
+		while(true)
 		{	
 			// accelerationTemps compresses mission time: at 10 each tick waits 0.1 s, so one
 			// displayed minute passes in 6 real seconds. WaitForSeconds scales with
@@ -197,10 +197,9 @@ public class GUI_speed : MonoBehaviour
 
 			if(GUI.Button(new Rect((Screen.width-158),520,48,43),string.Empty,skin.button))
 			{
-                // 2.7777777 m/s is 10 km/h. The guard keeps the speed from going negative; note
-                // the step taken here is 2.7 while the increase below uses 2.7777777.
+                // 2.7777777 m/s is 10 km/h. The guard keeps the speed from going negative.
                 if (!(android_helico2.sliderSpeed < 2.7777777f))
-                    android_helico2.sliderSpeed -= 2.7f;
+                    android_helico2.sliderSpeed -= 2.7777777f;
 			}
 			if(GUI.Button(new Rect(((Screen.width-158)),277,48,43),string.Empty,skin.button))
 			{
