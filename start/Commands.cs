@@ -70,7 +70,7 @@ public static class Commands
     // The enabled cameras, the renderers shown, the sounds and animations playing, then the GUI's draws.
     static void PrintScreen(TextWriter output)
     {
-        var shown = Host.Objects.ToList();
+        var shown = Host.Objects.Where(o => o.active).ToList();
         foreach (var c in shown.Select(o => o.camera).Where(c => c != null && c.enabled).OrderBy(c => c.depth))
             output.WriteLine($"camera {c.gameObject.name} {c.transform.position} depth {c.depth}");
         foreach (var r in shown.Select(o => o.renderer).Where(r => r != null && r.enabled))

@@ -265,10 +265,10 @@ public static class Scene
         string[] passage = { "antenneDroite", "antenneGauche", "Brigitte1", "Brigitte2", "Brigitte4", "Brigitte5", "Manager3", "trigRadio", "dessusHT" };
         for (int i = 0; i < passage.Length; i++) Zone(passage[i], 0, -500 - 40 * i, 200, 10);
         Zone("meteoPluie", 0, -960);
-        Zone("zonePluie", 0, -1000, 200, 20);
-        Zone("meteoOrage", 0, -1040);
-        Zone("zoneNuage", 0, -1090, 200, 40);
-        Zone("arrivee", 0, -1300, 400, 60);
+        Zone("zonePluie", 0, -1000);
+        Zone("meteoOrage", 0, -1045, 200, 30);
+        Zone("zoneNuage", 0, -1150, 200, 150);
+        Zone("arrivee", 0, -1350, 400, 60);
 
         // To the side, where a turn reaches them: +x after a right turn, -x after a left one, +z behind.
         Zone("sousHT", 150, 0, 20, 200);

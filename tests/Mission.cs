@@ -55,6 +55,16 @@ public class Mission
 
     public static Transform Helicopter => Find("helicopter").transform;
 
+    // Runs frames until done, within the seconds of game time given.
+    public Mission Until(Func<bool> done, float seconds = 120)
+    {
+        for (int i = 0; i < seconds * 50 && !done(); i++) Run("wait 0.02");
+        Xunit.Assert.True(done());
+        return this;
+    }
+
+    public Mission To(float z) { return Until(() => Helicopter.position.z < z); }
+
     // After take-off, holding the height, at speed km/h set by the + button.
     public Mission Fly(int kmh = 0)
     {

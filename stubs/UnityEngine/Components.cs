@@ -42,7 +42,7 @@ namespace UnityEngine
                 if ((oneShots[i] = (oneShots[i].clip, oneShots[i].time + 0.02f)).time >= oneShots[i].clip.length) oneShots.RemoveAt(i);
             if (!isPlaying) return;
             playTime += 0.02f;
-            if (clip != null && playTime >= clip.length) { if (loop) playTime -= clip.length; else playing = false; }
+            if (clip != null && playTime >= clip.length - 1e-4f) { if (loop) playTime -= clip.length; else playing = false; }
         }
     }
 
@@ -148,12 +148,12 @@ namespace UnityEngine
     {
         internal static readonly HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
-        static List<Collider> Colliders() { return Host.Objects.Select(o => o.collider).Where(c => c != null).ToList(); }
+        static List<Collider> Colliders() { return Host.Objects.Where(o => o.active).Select(o => o.collider).Where(c => c != null).ToList(); }
 
         internal static void Step()
         {
             float dt = Time.deltaTime;
-            foreach (var b in Host.Objects.Select(o => o.rigidbody).Where(b => b != null).ToList())
+            foreach (var b in Host.Objects.Where(o => o.active).Select(o => o.rigidbody).Where(b => b != null).ToList())
             {
                 if (b.useGravity) b.velocity.y -= 9.81f * dt;
                 b.transform.position += b.velocity * dt;

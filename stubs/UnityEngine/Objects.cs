@@ -142,7 +142,7 @@ namespace UnityEngine
         {
             Host.invokes.Add(new Host.Invocation { owner = this, method = methodName, at = Time.now + time, rate = repeatRate });
         }
-        public void CancelInvoke() { Host.invokes.RemoveAll(i => i.owner == this); }
+        public void CancelInvoke() { foreach (var i in Host.invokes.Where(i => i.owner == this)) i.gone = true; }
         public static void print(object message) { Console.WriteLine(message); }
     }
 
