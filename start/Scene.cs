@@ -45,10 +45,29 @@ public static class Scene
         return Box(tag, tag, new Vector3(x, 500, z), new Vector3(width, 1000, depth), true);
     }
 
-    static Texture2D Tex(string name) { return new Texture2D { name = name }; }
-    static Texture2D[] Texs(string name, int count) { return Enumerable.Range(0, count).Select(i => Tex($"{name}[{i}]")).ToArray(); }
+    static Texture2D[] Texs(string name, int count) { return Enumerable.Range(0, count).Select(i => new Texture2D { name = $"{name}[{i}]" }).ToArray(); }
     static Material[] Mats(string name, int count) { return Enumerable.Range(0, count).Select(i => new Material { name = $"{name}[{i}]" }).ToArray(); }
-    static AudioClip Clip(string name, float length = 1) { return new AudioClip { name = name, length = length }; }
+
+    // Adds the script with a blank placeholder, named after its field, for each texture, clip, font or skin.
+    static T Add<T>(GameObject g) where T : Component
+    {
+        var script = g.AddComponent<T>();
+        foreach (var f in typeof(T).GetFields())
+            if (f.GetValue(script) == null && typeof(Object).IsAssignableFrom(f.FieldType) && !typeof(Component).IsAssignableFrom(f.FieldType) && f.FieldType != typeof(GameObject))
+            {
+                var art = (Object)System.Activator.CreateInstance(f.FieldType);
+                art.name = f.Name;
+                f.SetValue(script, art);
+            }
+        return script;
+    }
+
+    static T Sound<T>(string name) where T : Component
+    {
+        var g = Obj(name, Vector3.zero);
+        g.AddComponent<AudioSource>();
+        return Add<T>(g);
+    }
 
     static Camera Cam(string name, Vector3 position, Transform parent = null)
     {
@@ -57,7 +76,6 @@ public static class Scene
 
     static void Build()
     {
-        var skin = new GUISkin { name = "skin" };
         Box("ground", "terrain", new Vector3(0, -50, 0), new Vector3(20000, 100, 20000), false);
 
         // The helicopter, standing just clear of the ground.
@@ -89,8 +107,9 @@ public static class Scene
         var cible = Obj("cibleCrash", h.position, h);
 
         var camera1 = Cam("camera1", h.position + new Vector3(5, 5, 0));
-        camera1.gameObject.AddComponent<cam_suivi>().camera1 = camera1;
-        camera1.gameObject.GetComponent<cam_suivi>().helicopter = heli;
+        var suivi = camera1.gameObject.AddComponent<cam_suivi>();
+        suivi.camera1 = camera1;
+        suivi.helicopter = heli;
         var cameraCrash = Cam("cameraCrash", Vector3.zero);
         cameraCrash.enabled = false;
         cameraCrash.depth = 1;
@@ -111,7 +130,7 @@ public static class Scene
         explosion.AddComponent<TimedObjectDestructor>().timeOut = 3;
         explosion.active = false;
 
-        var helico2 = heli.AddComponent<android_helico2>();
+        var helico2 = Add<android_helico2>(heli);
         helico2.helicopter = heli;
         helico2.helico_enfant1 = enfant1;
         helico2.helico_enfant2 = enfant2;
@@ -120,38 +139,27 @@ public static class Scene
         helico2.rotate_repere = repere;
         helico2.camera2 = camera2;
         helico2.cameraPivot = pivot;
-        helico2.helicoSound = Clip("helicoSound");
-        helico2.helicoSoundStart = Clip("helicoSoundStart");
-        helico2.clicSound = Clip("clicSound");
-        helico2.crashSound = Clip("crashSound");
         var trigAssiette = Zone("trigAssiette", 0, -900, 7000);
         // Turned a quarter about y, so the random move along its own z slides it across the flight.
         trigAssiette.transform.rotation = Quaternion.Euler(0, 90, 0);
-        var triggers = heli.AddComponent<Triggers>();
-        triggers.transTrigAssiette = trigAssiette;
-        triggers.texZoneInterdite = Tex("texZoneInterdite");
+        Add<Triggers>(heli).transTrigAssiette = trigAssiette;
         var meteo = heli.AddComponent<TriggerMeteo>();
         meteo.planNuage = planNuage;
         meteo.planPluie = planPluie;
         meteo.materialsPluie = Mats("materialsPluie", 8);
         meteo.texPluie = Texs("texPluie", 8);
-        heli.AddComponent<LimitesTerrain>().texSortieIle = Tex("texSortieIle");
+        Add<LimitesTerrain>(heli);
         heli.AddComponent<trigger_score>();
-        var debrief = heli.AddComponent<ArriveeDebriefing>();
-        debrief.skin = skin;
+        var debrief = Add<ArriveeDebriefing>(heli);
         debrief.menuDebrief = Texs("menuDebrief", 7);
         debrief.etoilesDebrief = Texs("etoilesDebrief", 4);
-        debrief.fontDebrief = new Font { name = "fontDebrief" };
-        debrief.boutonSuivant = Tex("boutonSuivant");
         debrief.boxReussiteObjectif = Texs("boxReussiteObjectif", 2);
-        debrief.clicSound = Clip("clicSound");
-        var crash = heli.AddComponent<Crash>();
+        var crash = Add<Crash>(heli);
         crash.camera1 = camera1;
         crash.camera2 = camera2;
         crash.cameraCrash = cameraCrash;
         crash.helico = heli;
         crash.target = cible.transform;
-        crash.crashSound = Clip("crashSound");
         heli.AddComponent<DebriefSpecial>();
         var explode = heli.AddComponent<ExplodeScript2>();
         explode.helicoCasseTemplate = helicoDestroy;
@@ -163,34 +171,19 @@ public static class Scene
 
         // The HUD.
         var hud = Obj("HUD", Vector3.zero);
-        var gui = hud.AddComponent<GUI_speed>();
-        gui.skin = skin;
-        gui.texGuiRadio = Tex("texGuiRadio");
-        gui.affHudMiniMap = Tex("affHudMiniMap");
-        gui.affHudTour = Tex("affHudTour");
-        gui.affGuiMap = Tex("affGuiMap");
+        var gui = Add<GUI_speed>(hud);
         gui.affGuiAssiette = Texs("affGuiAssiette", 38);
-        gui.texAssietteHS = Tex("texAssietteHS");
         gui.affGuiOutils = Texs("affGuiOutils", 8);
         gui.affGuiCamera = Texs("affGuiCamera", 2);
         gui.affGuiFuel = Texs("affGuiFuel", 7);
         gui.affGuiPoids = Texs("affGuiPoids", 9);
         gui.affGuiMeteo = Texs("affGuiMeteo", 4);
-        gui.texGuiBox = Tex("texGuiBox");
-        gui.texSpeedPlus = Tex("texSpeedPlus");
-        gui.texSpeedMoins = Tex("texSpeedMoins");
-        gui.texNuage = Tex("texNuage");
         gui.helico = heli;
         gui.altimetrePetiteAiguille = Texs("altimetrePetiteAiguille", 10);
         gui.altimetreMoyenneAiguille = Texs("altimetreMoyenneAiguille", 10);
         gui.altimetreGrandeAiguille = Texs("altimetreGrandeAiguille", 10);
-        gui.affGuiAltimetre = Tex("affGuiAltimetre");
-        gui.affGuiChrono = Tex("affGuiChrono");
         gui.rotate_repere = repere;
-        var pause = hud.AddComponent<d>();
-        pause.skin = skin;
-        pause.menuPause = Texs("menuPause", 2);
-        pause.tramePause = Tex("tramePause");
+        Add<d>(hud).menuPause = Texs("menuPause", 2);
         hud.AddComponent<fpsMeter>();
 
         var joystick = Obj("joystick", Vector3.zero);
@@ -199,58 +192,28 @@ public static class Scene
         joystick.AddComponent<Joystick>();
 
         // Sound and scenery.
-        var sons = Obj("sonsEI", Vector3.zero);
-        sons.AddComponent<AudioSource>();
-        var ei = sons.AddComponent<sonsEI>();
-        ei.approcheEiSound = Clip("approcheEiSound");
-        ei.dansEiSound = Clip("dansEiSound");
-        ei.sortieEiSound = Clip("sortieEiSound");
-        ei.arriveeSound = Clip("arriveeSound");
-        ei.arriveeSoundSpec = Clip("arriveeSoundSpec");
-        var sonOB = Obj("SonOB", Vector3.zero);
-        sonOB.AddComponent<AudioSource>();
-        var ob = sonOB.AddComponent<SonOB>();
-        ob.soundOBStart = Clip("soundOBStart");
-        ob.soundOB = Clip("soundOB");
-        var voix = Obj("Brigitte", Vector3.zero);
-        voix.AddComponent<AudioSource>();
-        var brigitte = voix.AddComponent<Brigitte>();
-        brigitte.soundBrigitte1 = Clip("soundBrigitte1");
-        brigitte.soundBrigitte2 = Clip("soundBrigitte2");
-        brigitte.soundBrigitte4 = Clip("soundBrigitte4");
-        brigitte.soundBrigitte5 = Clip("soundBrigitte5");
-        brigitte.soundManager3 = Clip("soundManager3");
-        var orageSon = Obj("OrageSon", Vector3.zero);
-        orageSon.AddComponent<AudioSource>();
-        var tonnerreSon = orageSon.AddComponent<OrageSon>();
-        tonnerreSon.orageSound1 = Clip("orageSound1", 5);
-        tonnerreSon.orageSound2 = Clip("orageSound2", 5);
-        var vol = Obj("sonHelicoVol", Vector3.zero);
-        vol.AddComponent<AudioSource>();
-        vol.AddComponent<sonHelicoVol>().helicoSound = Clip("helicoSound");
-
+        Sound<sonsEI>("sonsEI");
+        Sound<SonOB>("SonOB");
+        Sound<Brigitte>("Brigitte");
+        var orageSon = Sound<OrageSon>("OrageSon");
+        orageSon.orageSound1.length = orageSon.orageSound2.length = 5;
+        Sound<sonHelicoVol>("sonHelicoVol");
         var docteur = Shown("docteur", h.position, h);
         docteur.AddComponent<AudioSource>();
         docteur.AddComponent<Animation>();
-        var doc = docteur.AddComponent<animationDeclench>();
-        for (int i = 1; i <= 6; i++) typeof(animationDeclench).GetField("medSound_" + i).SetValue(doc, Clip("medSound_" + i));
-        doc.soundDoc1 = Clip("soundDoc1");
-        doc.soundDoc10 = Clip("soundDoc10");
-        doc.soundDoc11 = Clip("soundDoc11");
-        doc.texOreille = Tex("texOreille");
+        Add<animationDeclench>(docteur);
         var tgv = Shown("tgv", new Vector3(-400, 5, -600));
         tgv.AddComponent<AudioSource>();
         tgv.AddComponent<Animation>();
-        tgv.AddComponent<tgvDeclench>().sonTgv = Clip("sonTgv", 5);
+        Add<tgvDeclench>(tgv).sonTgv.length = 5;
         Shown("arbre", new Vector3(-60, 10, -300)).AddComponent<BillboardArbre>().target = camera1.transform;
         Shown("nuage", new Vector3(60, 400, -500)).AddComponent<BillboardNuage>().target = camera1.transform;
         Shown("skydome", Vector3.zero).AddComponent<skydomescript>();
         var orage = Shown("orage", new Vector3(300, 600, -1000));
-        var tonnerre = orage.AddComponent<Tonnerre>();
+        var tonnerre = Add<Tonnerre>(orage);
         tonnerre.materialsOrage = Mats("materialsOrage", 8);
         tonnerre.orage = orage;
         tonnerre.prefabTonnerre = eclair.transform;
-        tonnerre.soundTonnerre = Clip("soundTonnerre");
 
         // The flight straight ahead: rings, then the zones one after another, then the arrival.
         for (int i = 0; i < 3; i++)

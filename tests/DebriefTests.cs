@@ -191,11 +191,13 @@ public class CrashTests
         Assert.DoesNotContain("cockpit", Host.Objects.Select(o => o.name));
         Assert.Contains("renderer debris[0]", screen);
         Assert.Contains("renderer debris[3]", screen);
-        var piece = Mission.Find("debris[0]").rigidbody;
-        Assert.True(piece.useGravity && piece.velocity.magnitude > 0);
+        var piece = Mission.Find("debris[0]").transform;
+        var offset = piece.position - Mission.Helicopter.position;
+        Assert.True(piece.rigidbody.useGravity);
         var explosion = Mission.Find("explosion(Clone)");
         Assert.True(explosion.active);
         m.Run("wait 3");
+        Assert.True((piece.position - Mission.Helicopter.position - offset).magnitude > 1);
         Assert.DoesNotContain("explosion(Clone)", Host.Objects.Select(o => o.name));
         Assert.Equal(0, ArriveeDebriefing.ecranCourant);
         m.Run("wait 1");

@@ -77,7 +77,7 @@ namespace UnityEngine
     public class Material : Object
     {
         public Vector2 offset;
-        public Vector2 scale = new Vector2(1, 1);
+        internal Vector2 scale = new Vector2(1, 1);
         public void SetTextureOffset(string propertyName, Vector2 value) { offset = value; }
         public void SetTextureScale(string propertyName, Vector2 value) { scale = value; }
     }
@@ -103,7 +103,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool useGravity = true;
-        public Vector3 velocity;
+        internal Vector3 velocity;
 
         // Pushes the body away from the point, less with distance, none beyond the radius.
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
