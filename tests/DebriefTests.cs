@@ -36,6 +36,7 @@ public class RingAndArrivalTests
         Assert.DoesNotContain("button 0,360,75,75", screen);
         Assert.DoesNotContain("guitexture joystick", screen);
         Assert.DoesNotContain("helicoSound", screen);
+        Assert.DoesNotContain("sound SonOB", screen);
         Assert.Contains("sound sonsEI arriveeSound", screen);
         Assert.Contains("texture menuDebrief[0] 0,0,1280,800", screen);
         Assert.Contains("label \"Mission réussie\"", screen);

@@ -173,6 +173,7 @@ public class PauseTests
         Assert.Equal(2.5f, Mission.Helicopter.position.y, 2);
         Assert.Equal(0, Mission.Helicopter.position.z, 2);
         Assert.Contains("label \"00:00\"", m.Screen());
+        Assert.Contains("label \"00:10\"", m.Run("wait 1").Screen());
     }
 
     [Fact]

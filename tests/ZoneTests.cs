@@ -230,7 +230,7 @@ public class ZoneTests
     }
 
     [Fact]
-    public void OnboardAmbiencePlaysLoopsFollowsTheViewAndStops()
+    public void OnboardAmbiencePlaysThenLoopsFollowsTheViewAndPauses()
     {
         var m = new Mission().Run("tilt -0.8 0", "wait 0.1");
         Assert.Equal("soundOBStart", Playing("SonOB"));
@@ -244,8 +244,5 @@ public class ZoneTests
         Assert.Null(Playing("SonOB"));
         m.Run("click 260 195", "wait 0.04");
         Assert.Equal("soundOB", Playing("SonOB"));
-        ArriveeDebriefing.finMission = true;
-        m.Run("wait 0.04");
-        Assert.Null(Playing("SonOB"));
     }
 }
