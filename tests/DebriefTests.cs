@@ -211,8 +211,7 @@ public class CrashTests
     [Fact]
     public void ThePylonCrashMarksThePowerLine()
     {
-        var m = new Mission().Fly().Run("tilt -0.8 -1", "wait 1.6", "tilt -0.8 0");
-        for (int i = 0; i < 10; i++) m.Run("click 1146 298");
+        var m = new Mission().Fly().Turn(-1, 1.6f).Speed(100);
         m.Until(() => ArriveeDebriefing.ecranCourant == 1, 30);
         Assert.True(Triggers.ligneHtTrigger);
         var screen = m.Run("drag 290 710 400 710").Screen();
@@ -223,8 +222,7 @@ public class CrashTests
     [Fact]
     public void TheSheepCrashPlaysTheSpecialArrivalSound()
     {
-        var m = new Mission().Fly().Run("tilt -0.8 1", "wait 3.2", "tilt -0.8 0");
-        for (int i = 0; i < 10; i++) m.Run("click 1146 298");
+        var m = new Mission().Fly().Turn(1, 3.2f).Speed(100);
         m.Until(() => ArriveeDebriefing.ecranCourant == 1, 30).Run("wait 0.04");
         Assert.True(DebriefSpecial.finSpec);
         Assert.Contains("sound sonsEI arriveeSoundSpec", m.Screen());

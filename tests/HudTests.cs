@@ -19,7 +19,7 @@ public class SpeedTests
         Assert.Equal(0, android_helico2.sliderSpeed, 4);
         m.Run("click 1146 541");
         Assert.Equal(0, android_helico2.sliderSpeed, 4);
-        for (int i = 0; i < 30; i++) m.Run("click 1146 298");
+        m.Speed(300);
         Assert.Equal("270", SpeedBox(m));
     }
 
@@ -43,7 +43,7 @@ public class SpeedTests
         float z = Mission.Helicopter.position.z;
         m.Run("wait 2");
         float slow = z - Mission.Helicopter.position.z;
-        for (int i = 0; i < 7; i++) m.Run("click 1146 298");
+        m.Speed(70);
         m.Run("wait 5");
         Assert.InRange(android_helico2.currentSpeed, 26.5f, 29.5f);
         z = Mission.Helicopter.position.z;

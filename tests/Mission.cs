@@ -68,8 +68,18 @@ public class Mission
     // After take-off, holding the height, at speed km/h set by the + button.
     public Mission Fly(int kmh = 0)
     {
-        Run("tilt -0.8 0", "wait 12.5");
+        return Run("tilt -0.8 0", "wait 12.5").Speed(kmh);
+    }
+
+    public Mission Speed(int kmh)
+    {
         for (int i = 0; i < kmh / 10; i++) Run("click 1146 298");
         return this;
+    }
+
+    // Holds the tilt y for the seconds given, then flies straight on.
+    public Mission Turn(int tiltY, float seconds)
+    {
+        return Run($"tilt -0.8 {tiltY}", "wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture), "tilt -0.8 0");
     }
 }

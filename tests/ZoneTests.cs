@@ -210,9 +210,9 @@ public class ZoneTests
     [Fact]
     public void SideHazardsSetTheirFlagsAndTheMapLimitsWarnThenEndTheGame()
     {
-        var m = new Mission().Fly().Run("tilt -0.8 1", "wait 1.6", "tilt -0.8 0");
+        var m = new Mission().Fly().Turn(1, 1.6f);
         Assert.InRange(Mission.Helicopter.eulerAngles.y, 260, 280);
-        for (int i = 0; i < 10; i++) m.Run("click 1146 298");
+        m.Speed(100);
         Func<float, Mission> to = x => m.Until(() => Mission.Helicopter.position.x > x).Run("wait 0.02");
         to(150);
         Assert.True(Triggers.SousHtTrigger);
