@@ -263,7 +263,7 @@ public class ArriveeDebriefing : MonoBehaviour {
 			calculerPoints=false;
 			
 			// The 400 bonus goes only to a run with none of the failure conditions.
-			if (GUI_speed.nbLitres <= 0 || LimitesTerrain.limiteMap == b || finMissionCrash == b || GUI_speed.minutes > limiteTemps)
+			if (GUI_speed.nbLitres <= 0 || LimitesTerrain.limiteMap == b || finMissionCrash == b || GUI_speed.minutes >= limiteTemps)
 				pointsMission = pointsCumules+pointsReussite;
 			else
 				pointsMission = pointsCumules + pointsReussite + 400;
@@ -283,7 +283,7 @@ public class ArriveeDebriefing : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(0,0,1280,800), menuDebrief[ecranCourant-1]);
 			
-		if (GUI_speed.nbLitres <= 0 || LimitesTerrain.limiteMap == b || finMissionCrash == b || GUI_speed.minutes > limiteTemps)
+		if (GUI_speed.nbLitres <= 0 || LimitesTerrain.limiteMap == b || finMissionCrash == b || GUI_speed.minutes >= limiteTemps)
 			GUI.Label(new Rect(180, 7, 500, 50), "échec de la mission", bold40pt);
 		else
 			GUI.Label(new Rect(180, 7, 500, 50), "Mission réussie", bold40pt);
@@ -420,7 +420,7 @@ public class ArriveeDebriefing : MonoBehaviour {
 		LiensDebriefing();
 		BoutonSuivant(4, new Rect(188, 685, 205, 50), 685);
 		
-		if (GUI_speed.nbLitres <= 0 || LimitesTerrain.limiteMap == b || finMissionCrash == b || GUI_speed.minutes > limiteTemps)
+		if (GUI_speed.nbLitres <= 0 || LimitesTerrain.limiteMap == b || finMissionCrash == b || GUI_speed.minutes >= limiteTemps)
 			GUI.Label(new Rect(180, 7, 500, 50), "échec de la mission", bold40pt);
 		else
 			GUI.Label(new Rect(180, 7, 500, 50), "Mission réussie", bold40pt);
@@ -444,7 +444,7 @@ public class ArriveeDebriefing : MonoBehaviour {
 		LiensDebriefing();
 		BoutonSuivant(5, new Rect(188, 685, 205, 50), 685);
 		
-		if (GUI_speed.nbLitres <= 0 || LimitesTerrain.limiteMap == b || finMissionCrash == b || GUI_speed.minutes > limiteTemps)
+		if (GUI_speed.nbLitres <= 0 || LimitesTerrain.limiteMap == b || finMissionCrash == b || GUI_speed.minutes >= limiteTemps)
 			GUI.Label(new Rect(180, 7, 500, 50), "échec de la mission", bold40pt);
 		else
 			GUI.Label(new Rect(180, 7, 500, 50), "Mission réussie", bold40pt);
@@ -468,7 +468,7 @@ public class ArriveeDebriefing : MonoBehaviour {
 		LiensDebriefing();
 		BoutonSuivant(6, new Rect(188, 685, 205, 50), 685);
 		
-		if (GUI_speed.nbLitres <= 0 || LimitesTerrain.limiteMap == b || finMissionCrash == b || GUI_speed.minutes > limiteTemps)
+		if (GUI_speed.nbLitres <= 0 || LimitesTerrain.limiteMap == b || finMissionCrash == b || GUI_speed.minutes >= limiteTemps)
 			GUI.Label(new Rect(180, 7, 500, 50), "échec de la mission", bold40pt);
 		else
 			GUI.Label(new Rect(180, 7, 500, 50), "Mission réussie", bold40pt);

@@ -64,6 +64,7 @@ public class android_helico2 : MonoBehaviour {
 		temoin = 0;
 		sommeRot = 0;
 		dansNuage = false;
+		currentSpeed = 0;
 		
 		InvokeRepeating("chrono05", 0, 0.5f); // fonction, timer , timer
 		InvokeRepeating("chrono01", 0, 0.2f);
@@ -93,7 +94,7 @@ public class android_helico2 : MonoBehaviour {
 		rotor_secondaire.transform.Rotate(new Vector3(0f, vitesse*Time.deltaTime, 0f));
 		
 		// On coupe le son quand on est onboard
-		if(audio.isPlaying)	// si le du play l'audio pendant la pause c'est mort jusqua le prochain oneshot
+		if(audio.isPlaying)
 		{
 			if(GUI_speed.vueOnboard == true)
 				audio.volume = 0;
@@ -105,7 +106,6 @@ public class android_helico2 : MonoBehaviour {
 		if(d.enPause == true)
 		{
 			AudioListener.pause = true;
-			audio.Pause();
 			flag = 0;
 		}
 		

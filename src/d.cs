@@ -9,8 +9,9 @@ public class d : MonoBehaviour {
 	public static bool vibreur = true;
 	public virtual void Start ()
 	{
-		// Statics survive LoadLevel, so the pause flag is cleared here after a restart.
+		// Statics survive LoadLevel, so the pause flags are cleared here after a restart.
 		enPause = false;
+		AudioListener.pause = false;
 		menuPauseX=-800;
 		tramePauseY=-800;
 	}
@@ -97,7 +98,7 @@ public class d : MonoBehaviour {
 		
 			if(GUI.Button(new Rect(0,360,75,75),"",skin.button) )
 			{
-				boutonPause=true;
+				boutonPause=!enPause;
 				// The same button toggles between pausing and resuming.
 				if (!enPause)
 					{

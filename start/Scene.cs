@@ -123,12 +123,10 @@ public static class Scene
         camSwitch.helico = helicoOk;
         camSwitch.cockpit = cockpit;
 
-        // The storm's lightning and the explosion, as templates that are copied.
-        var eclair = Shown("prefabTonnerre", new Vector3(300, 600, -1000));
-        eclair.active = false;
-        var explosion = Shown("explosion", Vector3.zero);
+        // The storm's lightning and the explosion, as prefabs that are copied.
+        var eclair = Host.Prefab(Shown("prefabTonnerre", new Vector3(300, 600, -1000)));
+        var explosion = Host.Prefab(Shown("explosion", Vector3.zero));
         explosion.AddComponent<TimedObjectDestructor>().timeOut = 3;
-        explosion.active = false;
 
         var helico2 = Add<android_helico2>(heli);
         helico2.helicopter = heli;

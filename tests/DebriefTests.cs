@@ -43,12 +43,14 @@ public class RingAndArrivalTests
     }
 
     [Fact]
-    public void LateArrivalFailsTheMission()
+    public void ArrivalAtTheTimeLimitFailsTheMissionOnBothScreens()
     {
-        var m = new Mission().Fly(20).Until(() => ArriveeDebriefing.finMission, 300).Run("wait 0.04");
-        Assert.True(GUI_speed.minutes >= 34);
+        var m = new Mission().Fly().Run("wait 36").Speed(30).Until(() => ArriveeDebriefing.finMission, 300).Run("wait 0.04");
+        Assert.Equal(34, GUI_speed.minutes);
         Assert.Contains("label \"échec de la mission\"", m.Screen());
         Assert.Contains("Vous êtes arrivés trop tard", m.Screen());
+        Assert.Contains("label \"échec de la mission\" 180,7,500,50", m.Run("drag 290 710 400 710").Screen());
+        Assert.Equal(ArriveeDebriefing.pointsCumules + ArriveeDebriefing.pointsReussite, ArriveeDebriefing.pointsMission);
     }
 }
 

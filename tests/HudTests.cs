@@ -33,6 +33,9 @@ public class SpeedTests
         Assert.Equal("140", SpeedBox(m));
         m.Run("click 1150 450");
         Assert.Equal("140", SpeedBox(m));
+        // Released on the + button after a press on the slider: the button does not fire.
+        m.Run("drag 1150 400 1150 300");
+        Assert.Equal("238", SpeedBox(m));
     }
 
     [Fact]
@@ -163,17 +166,27 @@ public class PauseTests
         m.Run("wait 1");
         Assert.True(string.CompareOrdinal(Chrono(m), chrono) > 0);
         Assert.NotEqual(position, Mission.Helicopter.position);
+        Assert.Contains("sound helicopter helicoSound", m.Screen());
+        // The pause button pressed again resumes and slides the menu out.
+        screen = m.Run("click 37 397", "wait 1", "click 37 397", "wait 2").Screen();
+        Assert.Equal(1, Time.timeScale);
+        Assert.Contains("texture menuPause[0] -800,0,1280,800", screen);
+        Assert.Contains("sound helicopter helicoSound", screen);
     }
 
     [Fact]
     public void RestartReloadsTheScene()
     {
-        var m = new Mission().Fly(50).Run("wait 30", "click 37 397", "click 200 265", "wait 0.02");
+        var m = new Mission().Fly(270).Run("wait 10", "click 37 397", "click 200 265", "wait 0.02");
         Assert.Equal(0, android_helico2.decollage);
         Assert.Equal(2.5f, Mission.Helicopter.position.y, 2);
         Assert.Equal(0, Mission.Helicopter.position.z, 2);
         Assert.Contains("label \"00:00\"", m.Screen());
         Assert.Contains("label \"00:10\"", m.Run("wait 1").Screen());
+        // The sounds go on, and the new take-off starts at rest.
+        var screen = m.Run("wait 14", "click 294 526", "wait 0.1").Screen();
+        Assert.Contains("sound SonOB soundOB volume", screen);
+        Assert.Contains("label \"23 L\"", screen);
     }
 
     [Fact]

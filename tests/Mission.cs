@@ -19,11 +19,9 @@ public class Mission
     {
         // What a new run of the program starts with.
         Time.timeScale = 1;
-        AudioListener.pause = false;
         Input.acceleration = Vector3.zero;
         Host.Axes.Clear();
         Host.Quitting = false;
-        android_helico2.currentSpeed = 0;
         android_helico2.activer = true;
         d.vibreur = true;
         SaveData.flag_stop = true;

@@ -194,6 +194,7 @@ public class ZoneTests
         Assert.Equal("orageSound1", Playing("OrageSon"));
         Source("OrageSon").clip.length = 1000;
         m.Until(() => Host.Objects.Any(o => o.name == "prefabTonnerre(Clone)"), 70);
+        Assert.Contains("renderer prefabTonnerre(Clone)", m.Screen());
         Assert.InRange(Time.time - start, 40, 60);
         var materials = new List<string>();
         while (Host.Objects.Any(o => o.name == "orage") && Mission.Find("orage").renderer.material.name != "materialsOrage[7]")

@@ -44,17 +44,22 @@ namespace UnityEngine
         public static void Box(Rect position, string text) { Draw("box " + Quote(text), position); }
         public static void Box(Rect position, Texture image) { Draw("box " + image?.name, position); }
 
-        // True on a MouseUp inside its rect.
+        // True on a MouseUp inside its rect after a MouseDown that began inside it.
+        static bool Clicked(Rect position)
+        {
+            return Event.current.type == EventType.MouseUp && position.Contains(Event.current.mousePosition) && position.Contains(Host.pressedAt);
+        }
+
         public static bool Button(Rect position, string text)
         {
             Draw("button" + (text.Trim() == "" ? "" : " " + Quote(text)), position);
-            return Event.current.type == EventType.MouseUp && position.Contains(Event.current.mousePosition);
+            return Clicked(position);
         }
         public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text); }
         public static bool Button(Rect position, Texture image, GUIStyle style)
         {
             Draw("button " + image?.name, position);
-            return Event.current.type == EventType.MouseUp && position.Contains(Event.current.mousePosition);
+            return Clicked(position);
         }
 
         // While the pointer is dragged inside its rect the value follows its y, the top value at the top.

@@ -124,7 +124,8 @@ namespace UnityEngine
 
         internal void Wake()
         {
-            if (awoken) return;
+            // A prefab, held outside the scene, does not wake; its copies do.
+            if (awoken || !Host.objects.Contains(gameObject)) return;
             awoken = true;
             Host.Send(this, "Awake", null);
         }
