@@ -67,7 +67,8 @@ public static class Commands
         output.WriteLine("cannot read: " + line);
     }
 
-    // The enabled cameras, the renderers shown, the sounds and animations playing, then the GUI's draws.
+    // The enabled cameras, the renderers shown, the sounds heard (none while the listener is paused),
+    // the animations playing, then the GUI's draws.
     static void PrintScreen(TextWriter output)
     {
         var shown = Host.Objects.Where(o => o.active).ToList();
@@ -77,7 +78,7 @@ public static class Commands
             output.WriteLine($"renderer {r.gameObject.name} material {r.material?.name}" + (r.material != null && r.material.offset.x != 0 ? $" offset {r.material.offset}" : ""));
         foreach (var g in shown.Select(o => o.guiTexture).Where(g => g != null && g.enabled))
             output.WriteLine($"guitexture {g.gameObject.name} {g.pixelInset}");
-        foreach (var a in shown.Select(o => o.audio).Where(a => a != null && a.clip != null && a.isPlaying))
+        foreach (var a in shown.Select(o => o.audio).Where(a => a != null && a.clip != null && a.isPlaying && !AudioListener.pause))
             output.WriteLine($"sound {a.gameObject.name} {a.clip.name} volume {a.volume:0.##}");
         foreach (var a in shown.Select(o => o.animation).Where(a => a != null))
             foreach (var p in a.playing) output.WriteLine($"animation {a.gameObject.name} layer {p.Key} {p.Value}");

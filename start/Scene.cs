@@ -125,6 +125,7 @@ public static class Scene
 
         // The storm's lightning and the explosion, as prefabs that are copied.
         var eclair = Host.Prefab(Shown("prefabTonnerre", new Vector3(300, 600, -1000)));
+        eclair.AddComponent<TimedObjectDestructor>();
         var explosion = Host.Prefab(Shown("explosion", Vector3.zero));
         explosion.AddComponent<TimedObjectDestructor>().timeOut = 3;
 

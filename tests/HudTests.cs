@@ -156,6 +156,7 @@ public class PauseTests
         Assert.True(AudioListener.pause);
         Assert.Contains("texture menuPause[0] -780,0,1280,800", screen);
         Assert.DoesNotContain("affGuiChrono", screen);
+        Assert.DoesNotContain("sound ", screen);
         m.Run("wait 2");
         Assert.Contains("texture menuPause[0] 0,0,1280,800", m.Screen());
         Assert.Equal(position, Mission.Helicopter.position);

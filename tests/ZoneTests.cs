@@ -196,6 +196,7 @@ public class ZoneTests
         m.Until(() => Host.Objects.Any(o => o.name == "prefabTonnerre(Clone)"), 70);
         Assert.Contains("renderer prefabTonnerre(Clone)", m.Screen());
         Assert.InRange(Time.time - start, 40, 60);
+        float flash = Time.time;
         var materials = new List<string>();
         while (Host.Objects.Any(o => o.name == "orage") && Mission.Find("orage").renderer.material.name != "materialsOrage[7]")
         {
@@ -203,6 +204,8 @@ public class ZoneTests
             m.Run("wait 0.02");
         }
         Assert.Equal(Enumerable.Range(0, 8).Select(i => $"materialsOrage[{i}]"), materials.Append("materialsOrage[7]").Distinct());
+        m.Until(() => !Host.Objects.Any(o => o.name == "prefabTonnerre(Clone)"), 1);
+        Assert.InRange(Time.time - flash, 0.9, 1.1);
         m.Run("wait 1.2");
         Assert.DoesNotContain("orage", Host.Objects.Select(o => o.name));
         Assert.Equal("orageSound2", Playing("OrageSon"));
