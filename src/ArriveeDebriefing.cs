@@ -92,7 +92,7 @@ public class ArriveeDebriefing : MonoBehaviour {
 				mdown = true;
 				return;			
 			}	
-			if (Event.current.type == EventType.MouseUp && mdown == b)
+			if (Event.current.type == EventType.MouseUp && mdown == b && mousePosX - 100 < 230)
 				mdown = false;						
 		}
 		

@@ -310,14 +310,13 @@ public class GUI_speed : MonoBehaviour
         {
             GUI.DrawTexture(new Rect(tourOutilX,tourOutilY,tourOutilDim,tourOutilDim),affGuiMeteo[1]);
         }
-        // This if/else pairs only with the storm check, so the sun or rain dial is drawn first and
-        // then covered by the plain dial whenever there is no storm. affGuiMeteo index 2 is never
-        // used.
+        // The storm dial is drawn over the sun or rain dial; the plain dial only when there is no
+        // weather at all. affGuiMeteo index 2 is never used.
         if(TriggerMeteo.triggerOrage==true)
         {
             GUI.DrawTexture(new Rect(tourOutilX,tourOutilY,tourOutilDim,tourOutilDim),affGuiMeteo[3]);
         }
-        else
+        else if(!TriggerMeteo.triggerSoleil && !TriggerMeteo.triggerPluie)
         {  
             GUI.DrawTexture(new Rect(tourOutilX,tourOutilY,tourOutilDim,tourOutilDim),affHudTour);  
         }

@@ -40,7 +40,7 @@ public class SaveData : MonoBehaviour
 	
    	print("dans SavePref");
 
-	PlayerPrefs.SetString("Player Name","Alex & Sam");
+	PlayerPrefs.SetString("Player Name",playName);
 	
 	PlayerPrefs.SetString("score",SaveData.score.ToString());
 	flag = true ;

@@ -60,6 +60,7 @@ public class Tonnerre : MonoBehaviour
 	 int compt = 0;
 	 
 	 Instantiate(prefabTonnerre);
+	 renderer.enabled = true;
 	 
 	 // Static, so the flag is shared by every Tonnerre in the scene and stays true only while the
 	 // textures cycle.
@@ -81,12 +82,12 @@ public class Tonnerre : MonoBehaviour
 			
 	 eclair = false; 
 	 					
-	 // Delays the sound flag by one second after the flash ends, then removes this object, which
-	 // also stops LancerTonnerre.
+	 // Delays the sound flag by one second after the flash ends, then hides the flash until the
+	 // next storm of LancerTonnerre.
 	 yield return new WaitForSeconds(1);
 	 OrageSon.flagOrage = true;
 	 
-	 Destroy(gameObject);
+	 renderer.enabled = false;
 	}
 	  
 }

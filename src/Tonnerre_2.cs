@@ -45,7 +45,11 @@ public class Tonnerre_2 : MonoBehaviour
 
 		//Si la totalité a été parcouru => pause de 10s
 		if(index>uvAnimationTileX)
+		{
+			orage1.renderer.enabled = false;
+			startIndex = -1;
 			return;
+		}
 
 		Vector2 size = new Vector2(1.0f / uvAnimationTileX, 1.0f / uvAnimationTileY);
 		int indexX = index % uvAnimationTileX;
@@ -64,8 +68,8 @@ public class Tonnerre_2 : MonoBehaviour
 
 	public void Update ()
 	{
-		// Called every frame, so a new InvokeRepeating with a fresh 0 to 29 second delay is added
-		// each frame.
-		LancerTonnerre();
+		// Called every frame; the repeat with its 0 to 29 second delay is set only while none runs.
+		if(!IsInvoking("Orage"))
+			LancerTonnerre();
 	}
 }

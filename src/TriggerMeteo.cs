@@ -131,6 +131,7 @@ public class TriggerMeteo : MonoBehaviour {
 	
 	IEnumerator Pluie() {
 		
+		pluieEnCours = true;
 		if(zonePluie == true) // On test si le helico est dans la zone de pluie
 		{
 			// varPluie climbs 0..7 and then wraps to 0, so texPluie needs at least 8 entries.
@@ -146,15 +147,17 @@ public class TriggerMeteo : MonoBehaviour {
 				varPluie = 0;
 			}
 		}
+		pluieEnCours = false;
 	}
 	
+	bool pluieEnCours;
 	/// <summary>
-	/// A new Pluie coroutine is started every frame, so several can overlap and each advances
-	/// varPluie.
+	/// A new Pluie coroutine is started each frame that none runs, so varPluie advances every 0.1 s.
 	/// </summary>
 	void Update () {
 		//Fonction en boucle qui appelle la coroutine
-		StartCoroutine(Pluie());
+		if(!pluieEnCours)
+			StartCoroutine(Pluie());
 		
 		//Test si il fait beau pour faire apparaitre le soleil. Les variables trigger entre en jeu lorsque un des triggers de contact rend true une variable sinon elle sont par defaut false.
 		if(triggerPluie == false && triggerOrage == false)

@@ -129,13 +129,14 @@ public class Triggers : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Runs every physics step inside the zone, so each step adds one more repeating rafale1 call.
+	/// Runs every physics step inside the zone; the repeating rafale1 call is set only while none runs.
 	/// </summary>
 	public void OnTriggerStay(Collider triggersOutils)
 	{
 		if(triggersOutils.gameObject.tag == "vent"){
 			print("Zone Vent");
-			InvokeRepeating("rafale1", 0.1f, UnityEngine.Random.Range(1.0f, 7.0f));
+			if(!IsInvoking("rafale1"))
+				InvokeRepeating("rafale1", 0.1f, UnityEngine.Random.Range(1.0f, 7.0f));
 
 			}
 			
@@ -148,7 +149,7 @@ public class Triggers : MonoBehaviour
 	{
 		// stoppe le vent si on sort de la zone qui declenche le vent
 			if(triggersOutils.gameObject.tag == "vent"){
-			// Cancels every Invoke on this script, including all the stacked rafale1 calls.
+			// Cancels every Invoke on this script, including the repeating rafale1 call.
 			CancelInvoke();
 			print("sortie zone vent");
 			}

@@ -52,7 +52,8 @@ public class Vent_2 : MonoBehaviour
 		{
 			// dureeRafale is read here when the repeat is set, so it is 0 unless RandomRafale ran
 			// before.
-			InvokeRepeating("ActiverRafale", 2, dureeRafale+15);
+			if(!IsInvoking("ActiverRafale"))
+				InvokeRepeating("ActiverRafale", 2, dureeRafale+15);
 			
 		}
 		

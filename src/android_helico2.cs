@@ -56,6 +56,7 @@ public class android_helico2 : MonoBehaviour {
 	public AudioClip crashSound;
 	public int rot;
 	public float yactuel;
+	bool crash;
 	
 	// Use this for initialization
 	void Start () {
@@ -267,12 +268,12 @@ public class android_helico2 : MonoBehaviour {
 			if(dansNuage == false)
 			{
 				// Outside clouds the bank is clamped to ±10 degrees.
-				if(zAngle > 10)
+				if(zAngle > 10 && zAngle < 180)
 				{
 					zAngle = 10;
 					helico_enfant2.transform.rotation = Quaternion.Euler(new Vector3(0, helico_enfant2.transform.eulerAngles.y, zAngle));
 				}
-				if(zAngle < 350)
+				if(zAngle > 180 && zAngle < 350)
 				{
 					zAngle = 350;
 					helico_enfant2.transform.rotation = Quaternion.Euler(new Vector3(0, helico_enfant2.transform.eulerAngles.y, zAngle));
@@ -285,8 +286,9 @@ public class android_helico2 : MonoBehaviour {
 				
 				// In a cloud a bank over 55 degrees either way triggers the explosion, then after
 				// 4 s the crash debriefing.
-				if(zAngle > 55 && zAngle < 305)
+				if(zAngle > 55 && zAngle < 305 && !crash)
 				{
+					crash = true;
 					audio.clip = clicSound;
 					audio.loop = false;
 					audio.Play();

@@ -19,6 +19,7 @@ public class trigger_score : MonoBehaviour {
 		ringPasse = false;
 		nbRings = 0;
 		scoreMission =0;
+		Main();
 	}
 
 	void OnTriggerEnter (Collider other) {	

@@ -100,7 +100,7 @@ public class HudTests
         var m = new Mission().Run("wait 1");
         var tools = new (int x, int y, string[] shown)[]
         {
-            (126, 504, new[] { "affHudTour" }),
+            (126, 504, new[] { "affGuiMeteo[0] 88,523,210,210" }),
             (185, 485, new[] { "affGuiPoids[8]" }),
             (244, 492, new[] { "affGuiMap", "affHudMiniMap" }),
             (294, 526, new[] { "affGuiFuel[1]", "label \"23 L\"" }),

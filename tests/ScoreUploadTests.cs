@@ -16,7 +16,7 @@ public class ScoreUploadTests
         File.Delete("PlayerPrefs.txt");
         m.Fly(100).Until(() => ArriveeDebriefing.finMission).Run("wait 0.1");
         Assert.Contains("score=30", File.ReadAllLines("PlayerPrefs.txt"));
-        Assert.Contains("Player Name=Alex & Sam", File.ReadAllLines("PlayerPrefs.txt"));
+        Assert.Contains("Player Name=Player test", File.ReadAllLines("PlayerPrefs.txt"));
         var (game, playerName, score) = Assert.Single(server.Scores);
         Assert.Equal(30, score);
         Assert.Equal("1", playerName);

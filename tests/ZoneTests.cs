@@ -102,13 +102,14 @@ public class ZoneTests
     [Fact]
     public void WindPushesTheHelicopterToItsRightAtRandomIntervals()
     {
-        var m = new Mission().Fly(100).To(-275);
+        var m = new Mission().Fly(100).To(-240);
         var xs = new List<float>();
-        while (Mission.Helicopter.position.z > -325) { m.Run("wait 0.02"); xs.Add(Mission.Helicopter.position.x); }
+        while (Mission.Helicopter.position.z > -340) { m.Run("wait 0.02"); xs.Add(Mission.Helicopter.position.x); }
         Assert.Contains("Zone Vent", m.Printed.ToString());
+        // One gust at a time, 1 to 7 s apart, however long the helicopter stays in the zone.
         var pushes = xs.Zip(xs.Skip(1), (a, b) => b - a).Where(d => Math.Abs(d) > 1e-4).ToList();
-        Assert.NotEmpty(pushes);
-        Assert.All(pushes, p => Assert.InRange(p, 0.01f, 2f));
+        Assert.InRange(pushes.Count, 1, 3);
+        Assert.All(pushes, p => Assert.InRange(p, 0.01f, 0.2f));
         m.To(-340).Run("wait 0.04");
         float x = Mission.Helicopter.position.x;
         Assert.Contains("sortie zone vent", m.Printed.ToString());
@@ -123,13 +124,16 @@ public class ZoneTests
         m.Run("click 101 729");
         Assert.False(GUI_speed.vueOnboard);
         Assert.True(TriggerMeteo.triggerPluie);
-        var rain = new HashSet<string>();
+        var rain = new List<string>();
         while (Mission.Helicopter.position.z > -1020)
         {
             var screen = m.Run("wait 0.02").Screen();
             foreach (var line in screen.Split('\n').Where(l => l.StartsWith("texture texPluie["))) rain.Add(line.Split(' ')[1]);
+            if (TriggerMeteo.zonePluie) Assert.DoesNotContain("texture affHudTour", screen);
         }
-        Assert.Equal(8, rain.Count);
+        Assert.Equal(8, rain.Distinct().Count());
+        // The rain texture moves on every 0.1 s, not every frame.
+        Assert.True(rain.Zip(rain.Skip(1), (a, b) => a != b).Count(c => c) * 5 <= rain.Count);
         m.To(-1032).Run("wait 0.04");
         Assert.True(TriggerMeteo.triggerOrage);
         Assert.True(TriggerMeteo.passageOrage);
@@ -178,12 +182,14 @@ public class ZoneTests
         m.Run("tilt -0.8 3.5").Until(() => Host.Objects.Any(o => o.name == "explosion(Clone)"), 15);
         Assert.InRange(Mission.Find("helico_enfant2").transform.eulerAngles.z, 295, 305);
         Assert.Equal(0, ArriveeDebriefing.ecranCourant);
-        m.Run("wait 4.1");
+        m.Run("wait 0.5");
+        Assert.Single(Host.Objects, o => o.name == "explosion(Clone)");
+        m.Run("wait 3.6");
         Assert.Contains("Vous avez perdu le contrôle de l'appareil", m.Screen());
     }
 
     [Fact]
-    public void StormFlashesThenTheThunderRestartsAndTheStormIsGone()
+    public void StormFlashesThenTheThunderRestartsAndTheStormComesBack()
     {
         var m = new Mission().Run("tilt -0.8 0", "wait 0.02");
         float start = Time.time;
@@ -207,8 +213,11 @@ public class ZoneTests
         m.Until(() => !Host.Objects.Any(o => o.name == "prefabTonnerre(Clone)"), 1);
         Assert.InRange(Time.time - flash, 0.9, 1.1);
         m.Run("wait 1.2");
-        Assert.DoesNotContain("orage", Host.Objects.Select(o => o.name));
+        Assert.DoesNotContain("renderer orage ", m.Screen());
         Assert.Equal("orageSound2", Playing("OrageSon"));
+        m.Until(() => Host.Objects.Any(o => o.name == "prefabTonnerre(Clone)"), 60);
+        Assert.InRange(Time.time - flash, 40, 60);
+        Assert.Contains("renderer orage material materialsOrage[0]", m.Screen());
     }
 
     [Fact]
@@ -216,6 +225,8 @@ public class ZoneTests
     {
         var m = new Mission().Fly().Turn(1, 1.6f);
         Assert.InRange(Mission.Helicopter.eulerAngles.y, 260, 280);
+        // Outside a cloud the bank stays on the turn's side, within 10 degrees.
+        Assert.InRange(Mission.Find("helico_enfant2").transform.eulerAngles.z, 350.1, 360);
         m.Speed(100);
         Func<float, Mission> to = x => m.Until(() => Mission.Helicopter.position.x > x).Run("wait 0.02");
         to(150);

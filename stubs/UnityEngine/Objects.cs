@@ -143,6 +143,7 @@ namespace UnityEngine
         {
             Host.invokes.Add(new Host.Invocation { owner = this, method = methodName, at = Time.now + time, rate = repeatRate });
         }
+        public bool IsInvoking(string methodName) { return Host.invokes.Any(i => i.owner == this && i.method == methodName && !i.gone); }
         public void CancelInvoke() { foreach (var i in Host.invokes.Where(i => i.owner == this)) i.gone = true; }
         public static void print(object message) { Console.WriteLine(message); }
     }
